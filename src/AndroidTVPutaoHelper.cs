@@ -1,0 +1,89 @@
+using UnityEngine;
+
+public class AndroidTVPutaoHelper
+{
+
+    AndroidJavaClass androidJavaClass;
+    AndroidJavaObject androidJavaObject;
+
+    //实例 
+    private static AndroidTVPutaoHelper ins;
+
+    public static AndroidTVPutaoHelper GetIns()
+    {
+        if (ins == null)
+        {
+            ins = new AndroidTVPutaoHelper();
+        }
+        return ins;
+    }
+
+    //类实例化
+    public void Init()
+    {
+        androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
+    }
+    //调试
+    public void Toast(string str)
+    {
+        androidJavaObject.Call("SdkDebug", str);
+    }
+
+    /// <summary>
+    /// 点击商品的时候执行
+    /// </summary>
+    /// <param name="keyName"></param>
+    /// <param name="keyid"></param>
+    public void BeforePay(string keyName, int keyid)
+    {
+
+    }
+
+    //TV 葡萄支付
+    string itemID;
+    string money;
+    public void Pay(string itemID, string money)
+    {
+        this.itemID = itemID;
+        this.money = money;
+
+        androidJavaObject.Call("SdkPay", itemID, money);
+    }
+
+
+    //执行逻辑的回掉
+    public void JavaCallBack(string str)
+    {
+        androidJavaObject.Call("InvokeUnity", str);
+    }
+
+    //获取mac地址
+    public void getMac()
+    {
+        androidJavaObject.Call("SdkMac");
+    }
+
+
+    public void SetSdkReturnState(string str)
+    {
+        switch (str)
+        {
+            case "success":
+                {
+                    Toast("success itemID:" + itemID);
+                    UtilsShare.GetUtils().yidongReturnMsg(itemID, money);
+                    break;
+                }
+            case "faile":
+                Toast("failed");
+                break;
+            case "cancel":
+                break;
+
+            default:
+                Toast("unknow error");
+                break;
+        }
+    }
+}

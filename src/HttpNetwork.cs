@@ -1,0 +1,51 @@
+using System.Collections;
+using UnityEngine;
+using System.Collections.Generic;
+
+public class HttpNetwork : MonoBehaviour
+{
+    private static HttpNetwork ins;
+    private string url;
+    public event DelegateResponse ResponseListener;
+
+    public delegate void DelegateResponse(string msg);
+
+    void Awake()
+    {
+        ins = this;
+    }
+
+    void OnDestroy()
+    {
+        ins = null;
+    }
+
+    public static HttpNetwork GetIns()
+    {
+        return ins;
+    }
+
+    public void HttpGet(string url, DelegateResponse response)
+    {
+        this.url = url;
+        ResponseListener += response;
+        StartCoroutine("Send");
+    }
+
+    IEnumerator Send()
+    {
+        WWW www_instance = new WWW(url.ToString());
+
+        yield return www_instance;
+
+        if (www_instance.error != null)
+        {
+            Debug.LogError(www_instance.error);
+        }
+        else
+        {
+            string msg = www_instance.text;
+			ResponseListener(msg);
+        }
+    }
+}
