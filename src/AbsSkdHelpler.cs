@@ -90,6 +90,7 @@ public abstract class AbsSkdHelpler
     {
         poolNum = 0;
         SetPollUrl();
+        GameManager.GetIns().poll = StartPoll;
         GameManager.GetIns().InvokeRepeating("StartPoll", 2, 5);
     }
     //每5秒访问一次后台查看是否支付完成。40次未查到则停止轮询

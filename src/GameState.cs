@@ -51,6 +51,7 @@ public class GameState : MonoBehaviour
     {
         preState = curState;
         curState = state;
+        Log.v("GameState.SwitchState:{0}", state);
 
         switch (state)
         {

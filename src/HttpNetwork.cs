@@ -27,12 +27,10 @@ public class HttpNetwork : MonoBehaviour
 
     public void HttpGet(string url, DelegateResponse response)
     {
-        this.url = url;
-        ResponseListener += response;
-        StartCoroutine("Send");
+        StartCoroutine(Send(url, response));
     }
 
-    IEnumerator Send()
+    IEnumerator Send(string url, DelegateResponse response)
     {
         WWW www_instance = new WWW(url.ToString());
 
@@ -45,7 +43,7 @@ public class HttpNetwork : MonoBehaviour
         else
         {
             string msg = www_instance.text;
-			ResponseListener(msg);
+			response(msg);
         }
     }
 }

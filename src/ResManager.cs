@@ -44,10 +44,13 @@ public class ResManager : MonoBehaviour
 
 	public void GetRes(string url,CallBack callback)
 	{
+		loader = new ResLoader(url, callback);
+		loader.StartLoad();
 	}
 
 	public void GetRes(int type, int id, CallBack callback)
     {
+		GetRes(SavePath + "/" + ResInfoManager.GetUrlByID(id) + ".unity3d", callback);
     }
 
     //资源加载回调

@@ -1,0 +1,4 @@
+public class SceneSprFactory
+{
+    public static int SceneSprIDCounter = 0;
+}
