@@ -1,0 +1,29 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StartTests : Game
+{
+    [Fact]
+    public void StartGoesThroughLoadingToTheMenuWithTheTablesAndASecondStartKeepsTheSaves()
+    {
+        int loading = Host.Logs.IndexOf("GameState.SwitchState:" + GameState.GS_GAME_LOADING);
+        Assert.True(loading >= 0 && loading < Host.Logs.IndexOf("GameState.SwitchState:" + GameState.GS_GAME_MENU));
+        Assert.Empty(Host.Errors);
+        Assert.Equal(3, Utils.hero_role_max);
+        Assert.Equal(9, Utils.shopListString.Length);
+        Assert.All(Utils.attribute_upgradeTXT_string, rows => Assert.Equal(3, rows.Length));
+        Assert.Equal("1,0,5", Utils.attribute_upgradeTXT_string[0][0]);
+        Assert.Equal(100, Utils.my_power_max);
+        Assert.Equal(3, Utils.my_hp_cout);
+        Assert.True(Utils.playMenuUIWidget.activeSelf);
+        Assert.Equal(3, Utils.getIntSave("addPropNumber1"));
+
+        Utils.setIntSave("CoinNum", 70);
+        Start();
+
+        Assert.Equal(3, Utils.getIntSave("addPropNumber1"));
+        Assert.Equal(70, Counter.CoinNum);
+        Assert.Equal(GameState.GS_GAME_MENU, State);
+    }
+}
