@@ -5,8 +5,6 @@ using System.Collections.Generic;
 public class HttpNetwork : MonoBehaviour
 {
     private static HttpNetwork ins;
-    private string url;
-    public event DelegateResponse ResponseListener;
 
     public delegate void DelegateResponse(string msg);
 
