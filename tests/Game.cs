@@ -67,7 +67,7 @@ public abstract class Game : IDisposable
         {
             Assert.True(i < maxFrames, "not reached in " + maxFrames + " frames");
             Host.Step();
-            Thread.Sleep(i % 8 == 0 ? 1 : 0);
+            Thread.Sleep(1);
         }
     }
 
