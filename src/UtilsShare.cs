@@ -1418,7 +1418,7 @@ public class UtilsShare : MonoBehaviour
 			}
 		} else
 		{
-			_data_str = readFileNum(path,1);
+			_data_str = readFileNum(_name,linenumber);
 		}
 		return _data_str;
 	}

@@ -28,4 +28,14 @@ public class ResTests : Game
         Assert.Null(got);
         Assert.Contains(Host.Errors, e => e.Contains("文件读取失败") && e.Contains("none.unity3d"));
     }
+
+    [Fact]
+    public void GetPathDataStringReadsADataFileWholeOrOneLineAndAMissingFileOnlyLogs()
+    {
+        Assert.Equal("5\r\n5\r\n6", Utils.getPathDataString("passCheckPower.txt"));
+        Assert.Equal("6", Utils.getPathDataString("passCheckPower.txt", 3));
+        Assert.Equal("-1", Utils.getPathDataString("passCheckPower.txt", 9));
+        Assert.Equal("", Utils.getPathDataString("none.txt"));
+        Assert.Contains(Host.Errors, e => e.Contains("none.txt"));
+    }
 }
