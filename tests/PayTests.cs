@@ -122,4 +122,23 @@ public class PayTests : Game
         Run(50 * 5 * 40);
         Assert.Equal(40, Host.Errors.Count());
     }
+
+    [Fact]
+    public void JavaSidePayFailuresGoBackToTheScreenThePayOpenedFromAndPopFailure()
+    {
+        foreach (Action fail in new Action[] { Utils.overBuyOrderIDSDK, Utils.deletBuyOrderIDSDK })
+        {
+            Switch(GameState.GS_SHOP_MENU);
+            Utils.setIsLunxu("s1");
+            Switch(GameState.GS_Loading_Buy_Menu);
+            Utils.shopBuyOrderIDSDK("o1", "");
+            Assert.Equal("o1", Utils.xs_buy_order);
+            fail();
+            Assert.Equal(GameState.GS_SHOP_MENU, State);
+            Assert.False(Utils.buyLoadingWidget.activeSelf);
+            Assert.True(Utils.popWidget.activeSelf);
+            Assert.Equal("购买失败", Utils.popWidget.GetComponent<popWidgetCS>().text);
+            Utils.popWidget.SetActive(false);
+        }
+    }
 }

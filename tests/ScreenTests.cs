@@ -99,4 +99,24 @@ public class ScreenTests : Game
         Utils.setJumpState();
         Assert.Equal(GameState.GS_SUCCESS, State);
     }
+
+    [Fact]
+    public void RedeemingACodeAddsItsGoodsWithStaminaCappedAndListsThemInThePop()
+    {
+        int coins = Counter.CoinNum;
+        int[] props = { Utils.getIntSave("addPropNumber0"), Utils.getIntSave("addPropNumber1"), Utils.getIntSave("addPropNumber2") };
+        Utils.my_power_cout = 95;
+        Utils.getInputPopMsg("100", "1", "2", "3", "10", "0");
+        Assert.Equal(coins + 100, Utils.getIntSave("CoinNum"));
+        Assert.Equal(props[0] + 1, Utils.getIntSave("addPropNumber0"));
+        Assert.Equal(props[1] + 2, Utils.getIntSave("addPropNumber1"));
+        Assert.Equal(props[2] + 3, Utils.getIntSave("addPropNumber2"));
+        Assert.Equal(100, Utils.my_power_cout);
+        Assert.Equal("成功兑换，获得100个金币1个急速2个重生3个核弹10点体力", Screen<popWidgetCS>(Utils.popWidget).text);
+
+        Utils.popWidget.SetActive(false);
+        Utils.getInputPopMsg("0", "0", "0", "0", "0", "0");
+        Assert.Equal("成功兑换，获得", Screen<popWidgetCS>(Utils.popWidget).text);
+        Assert.Equal(coins + 100, Utils.getIntSave("CoinNum"));
+    }
 }

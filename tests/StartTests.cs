@@ -29,4 +29,20 @@ public class StartTests : Game
         Assert.Equal(92, Utils.my_power_cout);
         Assert.Equal(GameState.GS_GAME_MENU, State);
     }
+
+    [Fact]
+    public void StaminaCountsDownWhileTheGameRunsAndComesBackOneAtATimeUpToTheMax()
+    {
+        Utils.my_power_cout = 50;
+        Utils.setTimePower();
+        Utils.power_time_m = 2;
+        RunUntil(() => Utils.power_time_m == 1, 60);
+        Assert.Equal(50, Utils.my_power_cout);
+        RunUntil(() => Utils.my_power_cout == 51, 60);
+        Assert.Equal(51, Utils.getIntSave("my_power_cout"));
+        Assert.Equal(180, Utils.power_time_m);
+
+        Utils.addPowerNum(60);
+        Assert.Equal(100, Utils.getIntSave("my_power_cout"));
+    }
 }
