@@ -126,13 +126,13 @@ public class PayTests : Game
     [Fact]
     public void JavaSidePayFailuresGoBackToTheScreenThePayOpenedFromAndPopFailure()
     {
+        Utils.shopBuyOrderIDSDK("o1", "");
+        Assert.Equal("o1", Utils.xs_buy_order);
         foreach (Action fail in new Action[] { Utils.overBuyOrderIDSDK, Utils.deletBuyOrderIDSDK })
         {
             Switch(GameState.GS_SHOP_MENU);
             Utils.setIsLunxu("s1");
             Switch(GameState.GS_Loading_Buy_Menu);
-            Utils.shopBuyOrderIDSDK("o1", "");
-            Assert.Equal("o1", Utils.xs_buy_order);
             fail();
             Assert.Equal(GameState.GS_SHOP_MENU, State);
             Assert.False(Utils.buyLoadingWidget.activeSelf);
