@@ -369,7 +369,7 @@ public class UtilsShare : MonoBehaviour
 	}
 	public void setTimePower()
 	{
-		last_Time_cout = 0;
+		last_Time_cout = Time.time;
 		power_time_m = power_time_max;
 		long time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
 		setStringSave("last_Time_cout",""+time);

@@ -33,6 +33,7 @@ public class StartTests : Game
     [Fact]
     public void StaminaCountsDownWhileTheGameRunsAndComesBackOneAtATimeUpToTheMax()
     {
+        Run(9100);
         Utils.my_power_cout = 50;
         Utils.setTimePower();
         Utils.power_time_m = 2;
