@@ -26,7 +26,7 @@ public class Bullet : TSprite
 
     public void SetState(byte state)
     {
-        if (state == preState)
+        if (state == curState)
         {
             return;
         }

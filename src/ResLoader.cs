@@ -67,7 +67,7 @@ public class ResLoader
     {
         int readLen = fs.EndRead(ar);
 
-        if (readLen == bytes.Length)
+        if (readLen != bytes.Length)
         {
 			if(bytes == null)
 			{
@@ -81,6 +81,7 @@ public class ResLoader
         }
         else
         {
+            fs.Close();
             abcr = AssetBundle.CreateFromMemory(bytes);
             if(abcr == null)
             {
@@ -107,7 +108,7 @@ public class ResLoader
             theAssetBundle = abcr.assetBundle;
         }
 
-        UnityEngine.Object theObject = theAssetBundle.mainAsset;
+        UnityEngine.Object theObject = theAssetBundle == null ? null : theAssetBundle.mainAsset;
 
         func(theObject);
     }

@@ -1015,6 +1015,7 @@ public class UtilsShare : MonoBehaviour
 						setIntSave("my_power_cout",my_power_cout);
 					}
 				}
+				power_time_m = power_time_max - power_time_m;
 			}
 			is_power = true;
 		}
@@ -1445,7 +1446,7 @@ public class UtilsShare : MonoBehaviour
 		string path = getPathString(_name);
 		if (!File.Exists(path))
 		{
-			File.CreateText(path);
+			File.WriteAllLines(path,new string[]{_text});
 		}else{
 			string[] _strTerrainMap_line = File.ReadAllLines(path);
 			if(linenumber > _strTerrainMap_line.Length)

@@ -80,6 +80,8 @@ public class PlayTests : Game
         Run(1);
         Assert.Equal(Hero.BOTTOM, first.trmComp.y);
         Run(40, KeyCode.UpArrow);
+        first.SetState(Bullet.BEFORE_SHOOT);
+        Assert.Equal(Hero.BOTTOM, first.trmComp.y);
         Assert.Equal(50f, first.trmComp.x);
 
         // Dodged: it leaves the view and goes back to the pool, with its warning.

@@ -21,12 +21,13 @@ public class StartTests : Game
 
         Utils.setIntSave("CoinNum", 70);
         Utils.setIntSave("my_power_cout", 90);
-        Utils.setStringSave("last_Time_cout", "" + (System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 6 * 60 * 1000));
+        Utils.setStringSave("last_Time_cout", "" + (System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - (6 * 60 + 10) * 1000 - 500));
         Start();
 
         Assert.Equal(3, Utils.getIntSave("addPropNumber1"));
         Assert.Equal(70, Counter.CoinNum);
         Assert.Equal(92, Utils.my_power_cout);
+        Assert.Equal(170, Utils.power_time_m);
         Assert.Equal(GameState.GS_GAME_MENU, State);
     }
 
