@@ -35,7 +35,7 @@ public class AndroidEgameHelper
 
     public void Toast(string str)
     {
-        androidJavaObject.Call("SdkDebug",new object[]{str});
+        androidJavaObject.Call("SdkDebug", str);
     }
 
     public void BeforePay(string keyName, int keyid)
@@ -47,17 +47,17 @@ public class AndroidEgameHelper
         this.itemID = Convert.ToString(itemID);
         this.money = Convert.ToString(money);
 
-        androidJavaObject.Call("SdkPay", new object[] { payid[itemID], Convert.ToString(money) });
+        androidJavaObject.Call("SdkPay", payid[itemID], Convert.ToString(money));
     }
 
     public void JavaCallBack(string str)
     {
-        androidJavaObject.Call("InvokeUnity", new object[] { str});
+        androidJavaObject.Call("InvokeUnity", str);
     }
 
     public void getMac()
     {
-        androidJavaObject.Call("SdkMac",new object[]{ });
+        androidJavaObject.Call("SdkMac");
     }
 
     public void SetSdkReturnState(string str){

@@ -30,7 +30,7 @@ public class HttpNetwork : MonoBehaviour
 
     IEnumerator Send(string url, DelegateResponse response)
     {
-        WWW www_instance = new WWW(url.ToString());
+        WWW www_instance = new WWW(url);
 
         yield return www_instance;
 

@@ -35,7 +35,7 @@ public class ResLoader
 		}
         if (abcr != null && abcr.isDone)
         {
-			Debug.Log(String.Format("[marlo]----" ));
+			Debug.Log("[marlo]----");
            
             b = false;
             ReturnObject();

@@ -608,10 +608,10 @@ public class UtilsShare : MonoBehaviour
 						{
 							_time = 0;
 						}else{
-							_time = long.Parse(_ssid_time_s_s[i].ToString());
+							_time = long.Parse(_ssid_time_s_s[i]);
 						}
 						time -= _time;
-						if(time >= (long)cout_time_3)
+						if(time >= cout_time_3)
 						{
 							_result_ssid_S = ","+_ssid_time_s_s[i];
 							_result_ssid= _ssid_time_s_s[i]+",";
@@ -758,7 +758,7 @@ public class UtilsShare : MonoBehaviour
 	{
 		
 		//-PAY- payReturn->RequestCode=0&_msg=obj_0&TransactionID=&PreArrearsTranNo=&ArrearsInfo=&callid=1831
-		int temp_int = int.Parse(_msg.ToString());
+		int temp_int = int.Parse(_msg);
 		switch(temp_int)
 		{
 		case 0:
@@ -1000,7 +1000,7 @@ public class UtilsShare : MonoBehaviour
 				}else{
 					power_time_m = int.MaxValue;
 				}
-				last_Time_cout = Time.time - (((long)utc_new_time%1000)*0.001f);
+				last_Time_cout = Time.time - ((utc_new_time%1000)*0.001f);
 				
 				if(power_time_m >= power_time_max)
 				{
