@@ -349,7 +349,7 @@ public class UtilsShare : MonoBehaviour
 	{
 		if (_loop) {
 			musicBackgroundAudio.clip = _name;
-			if(utilsState == 23 || utilsState == 24)
+			if(utilsState == state_animator_win || utilsState == state_animator_over)
 			{
 				musicBackgroundAudio.loop = false;
 			}else{
