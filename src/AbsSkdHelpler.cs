@@ -9,7 +9,7 @@ public abstract class AbsSkdHelpler
     {
     }
 
-    private static int poolNum = 0;
+    private static int pollNum = 0;
     private bool bNeedOrderID; //是否需要获取orderID
     private bool bNeedPoll; //是否需要轮询订单
 
@@ -88,7 +88,7 @@ public abstract class AbsSkdHelpler
     //开始轮询，间隔5秒
     private void Poll()
     {
-        poolNum = 0;
+        pollNum = 0;
         SetPollUrl();
         GameManager.GetIns().poll = StartPoll;
         GameManager.GetIns().InvokeRepeating("StartPoll", 2, 5);
@@ -96,13 +96,13 @@ public abstract class AbsSkdHelpler
     //每5秒访问一次后台查看是否支付完成。40次未查到则停止轮询
     private void StartPoll()
     {
-        if (poolNum >= pollMaxNum)
+        if (pollNum >= pollMaxNum)
         {
             //轮询停止
             GameManager.GetIns().CancelInvoke("StartPoll");
             return;
         }
-        poolNum++;
+        pollNum++;
         HttpNetwork.GetIns().HttpGet(PollUrl, CheckPayComplete);
     }
     //检测轮询是否查到购买成功
