@@ -39,24 +39,24 @@ public class PoolManager : MonoBehaviour
     public void Put(string name, GameObject gameObj)
     {
 
-        PoolGo PoolGo = null;
+        PoolGo poolGo = null;
 
         for (int i = 0; i < FreeGoList.Count; i++)
         {
             if (FreeGoList[i].go == gameObj)
             {
-                PoolGo = FreeGoList[i];
+                poolGo = FreeGoList[i];
                 break;
             }
         }
 
-        if (PoolGo == null)
+        if (poolGo == null)
         {
-            PoolGo = new PoolGo();
-            FreeGoList.Add(PoolGo);
+            poolGo = new PoolGo();
+            FreeGoList.Add(poolGo);
         }
-        PoolGo.name = name;
-        PoolGo.go = gameObj;
+        poolGo.name = name;
+        poolGo.go = gameObj;
         gameObj.transform.parent = trmPool;
         gameObj.SetActive(false);
 

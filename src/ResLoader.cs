@@ -11,7 +11,7 @@ public class ResLoader
     private AssetBundleCreateRequest abcr;
     public AssetBundle theAssetBundle;
 
-    private bool b = false;
+    private bool bBundleLoading = false;
     private ResManager.CallBack func;
 
     private string fileName = @"E:/t434/Assets/Res/f.unity3d";
@@ -29,7 +29,7 @@ public class ResLoader
 
     public void tUpdate()
     {
-        if (b == false) 
+        if (bBundleLoading == false) 
 		{
 			return;
 		}
@@ -37,7 +37,7 @@ public class ResLoader
         {
 			Debug.Log("[marlo]----");
            
-            b = false;
+            bBundleLoading = false;
             ReturnObject();
 
             return;
@@ -92,7 +92,7 @@ public class ResLoader
                 Debug.Log("abcr未完成");
             }
 
-            b = true;
+            bBundleLoading = true;
             return;
         }
 
